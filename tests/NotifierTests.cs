@@ -5,6 +5,9 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Localization;
 using Software_Update;
@@ -91,6 +94,69 @@ namespace Tests {
 		public void ResolveRTLEmbedsTheLineOnlyUnderARightToLeftCulture() {
 			InCulture("he-IL", () => Assert.Equal("\u202Bv 1.2\u202C", Translator.ResolveRTL("v 1.2")));
 			InCulture("en-US", () => Assert.Equal("v 1.2", Translator.ResolveRTL("v 1.2")));
+		}
+
+		/// <summary>
+		/// Publishes a release of the given version at the tests' update address until disposed.
+		/// </summary>
+		static IDisposable Publish(string version) {
+			var site = new HttpListener();
+			site.Prefixes.Add("http://127.0.0.1:8766/");
+			site.Start();
+			var body = Encoding.UTF8.GetBytes("<LatestReleaseInfo><Version>" + version + "</Version><Notes>fixes</Notes></LatestReleaseInfo>");
+			new Thread(() => {
+				try {
+					while (true) {
+						var context = site.GetContext();
+						context.Response.OutputStream.Write(body, 0, body.Length);
+						context.Response.Close();
+					}
+				} catch (Exception) {
+					// The listener was stopped.
+				}
+			}) { IsBackground = true }.Start();
+			return site;
+		}
+
+		/// <summary>
+		/// Whether the update program's stand-in (beside the notifier) records a start within wait ms.
+		/// </summary>
+		static bool UpdateProgramStarted(int wait) {
+			var record = Path.Combine(Path.GetDirectoryName(typeof(Update_Checker).Assembly.Location), "CS.exe.args");
+			for (int waited = 0; waited < wait && !File.Exists(record); waited += 100) {
+				Thread.Sleep(100);
+			}
+			bool started = File.Exists(record);
+			File.Delete(record);
+			return started;
+		}
+
+		[Fact]
+		public void CheckShowsNotesForANewerReleaseAndConfirmStartsTheUpdateProgram() {
+			using (Publish("9.0")) {
+				Assert.Equal(new[] { String.Format(StringResources.VersionFormat(), "9.0") + "|fixes" }, Answer(Update_Checker.UpdateCheck.Check, StringResources.OkButtonName()));
+			}
+			Assert.True(UpdateProgramStarted(20000));
+			// Retry shows the notes again after the reminder interval; dismiss then starts nothing.
+			using (Publish("9.0")) {
+				Assert.Equal(2, Answer(Update_Checker.UpdateCheck.Check, StringResources.RetryName(), StringResources.CancelButtonName()).Count);
+			}
+			Assert.False(UpdateProgramStarted(2000));
+		}
+
+		[Fact]
+		public void CheckPromptsForTheInstalledVersionAndYesStartsTheUpdateProgram() {
+			var installed = typeof(Update_Checker).Assembly.GetName().Version.ToString();
+			using (Publish(installed)) {
+				Assert.Equal(new[] { String.Format(StringResources.UpdateMessageFormat(), installed) }, Answer(Update_Checker.UpdateCheck.Check, StringResources.OkButtonName()));
+			}
+			Assert.True(UpdateProgramStarted(20000));
+		}
+
+		[Fact]
+		public void CheckShowsTheErrorWhenTheAddressCannotBeReached() {
+			Assert.Single(Answer(Update_Checker.UpdateCheck.Check, new string[] { null }));
+			Assert.False(UpdateProgramStarted(2000));
 		}
 	}
 }
