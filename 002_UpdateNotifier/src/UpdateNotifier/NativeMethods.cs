@@ -15,9 +15,8 @@ namespace UpdateNotifier {
 		/// </summary>
 		internal static void ApplyShieldStyle(Button button) {
 			button.FlatStyle = FlatStyle.System;
-			// Same value as ShieldButtonMessage (0x1600 + 0xC). A nonzero lParam turns the shield
-			// on.
-			SendMessage(button.Handle, 0x160C, 0, 0xffffffff);
+			// A nonzero lParam turns the shield on.
+			SendMessage(button.Handle, ShieldButtonMessage, 0, 0xffffffff);
 		}
 		internal const int ButtonMessageBase = 0x1600;
 		internal const int ShieldButtonMessage = 0x160C;
