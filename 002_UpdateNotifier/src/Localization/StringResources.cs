@@ -108,7 +108,7 @@ namespace Localization {
 		/// both decode, but they store equal values.
 		/// </summary>
 		private static string Load(int index, int offset, int length) {
-			var value = System.Text.Encoding.UTF8.GetString(encodedData, offset, length);
+			var value = Encoding.UTF8.GetString(encodedData, offset, length);
 			stringCache[index] = value;
 			return value;
 		}
