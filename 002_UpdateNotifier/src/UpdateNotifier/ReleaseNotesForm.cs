@@ -26,7 +26,7 @@ namespace UpdateNotifier {
 			var form = new ReleaseNotesForm() {
 				versionLabel = { Text = Translator.ResolveRTL(String.Format(Translator.Translate(StringResources.VersionFormat()), release.Version)) },
 				notesBox = { Text = release.Notes }
-		   };
+			};
 			var result = form.ShowDialog();
 			// ShowDialog does not dispose a modal form, so it is released here.
 			form.Dispose();
