@@ -7,7 +7,7 @@ using Localization;
 
 namespace UpdateNotifier {
 	/// <summary>
-	/// Modal yes/no dialog for a newer release. ControlBox is off, so only OK, Cancel, Enter or
+	/// Modal yes/no dialog for the published release. ControlBox is off, so only OK, Cancel, Enter or
 	/// Escape close it.
 	/// </summary>
 	public class UpdatePromptForm : Form {
